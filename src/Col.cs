@@ -149,10 +149,11 @@ public class Col : MonoBehaviour {
 					LevelEnd();
 					PlayerPrefs.SetInt ("S1Level10", 9);
 				}
-				// The last level of stage one unlocks stage two instead of another level.
+				// The last level of stage one unlocks stage two and extra level one instead of another level.
 				if (Application.loadedLevelName == "S1Level10"){
 					LevelEnd();
 					PlayerPrefs.SetInt ("UnlockedStageTwo", 1);
+					PlayerPrefs.SetInt ("ExtraOne", 1);
 				}
 			}
 			if(StageCheck.stageTwo == true){
@@ -172,7 +173,7 @@ public class Col : MonoBehaviour {
 					LevelEnd();
 					PlayerPrefs.SetInt ("S2Level5", 4);
 				}
-				// In stages two to five, level 5 unlocks the next stage and that stage's extra
+				// As in stage one, the last level unlocks the next stage and the finished stage's extra
 				// level together. The stage key holds the finished stage's number, for example 2
 				// for stage two.
 				if (Application.loadedLevelName == "S2Level5"){
