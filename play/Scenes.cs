@@ -187,14 +187,14 @@ public static class Scenes {
 		Add<LaserSight>(trap, Make("sightBegin", trap, 0, -2.8f, seen: false), Make("sightEnd", trap, 0, 3, seen: false),
 			Make("Warning", trap, 0, 3.5f, on: false), Box(Make("Laser", trap, 0, 0, on: false, tag: "Enemy"), 0.2f, 6, true)).waitTime = 0.5f;
 
-		var turret = Make("Turret", null, 110, 3);
+		var turret = Make("Turret", null, 110, 2.5f);
 		var shot = Box(Make("bullet", null, 0, 0, on: false, tag: "Enemy"), 0.3f, 0.3f, true);
 		shot.AddComponent<Rigidbody2D>().isKinematic = true;
 		shot.AddComponent<enemyBullet>();
 		var turretFlash = Make("flash", turret, -0.9f, 0, on: false);
 		turretFlash.AddComponent<ObjectDestroy>().wait = 0.05f;
 		Add<EnemyShoot>(turret, Make("barrel", turret, -0.6f, 0, seen: false), shot, turretFlash,
-			Make("beginSight", turret, -1, -2.5f, seen: false), Make("endSight", turret, -15, -2.5f, seen: false));
+			Make("beginSight", turret, -1, -2, seen: false), Make("endSight", turret, -15, -2, seen: false));
 
 		Box(Make("EndLevel", null, 130, 5, seen: false, tag: "EndLevel"), 1, 10, true);
 	}
