@@ -13,7 +13,7 @@ public static class Scenes {
 		LayerMask.layers["Player"] = 9;
 		Add(0, "MainMenu", MainMenu);
 		Add(1, "Stages", () => Add<LevelUnlockSystem>(Make("LevelUnlockSystem", null, 0, 0, seen: false),
-			Slots(5, i => "Stage" + Words[i], i => "Stage" + Words[i], 1, true)));
+			Slots(5, i => "Stage" + Words[i], i => "Stage" + Words[i], 1, true).ToArray()));
 		Add(2, "StageOne", () => LevelMenu<StageOneLevels>(10));
 		int[] stageOne = { 3, 8, 4, 10, 12, 5, 9, 6, 11, 7 };
 		for (int level = 1; level <= 10; level++) Add(stageOne[level - 1], "S1Level" + level, Course);
@@ -24,7 +24,7 @@ public static class Scenes {
 		for (int stage = 2; stage <= 5; stage++)
 			for (int level = 1; level <= 5; level++) Add(13 + 6 * (stage - 2) + level, $"S{stage}Level{level}", Course);
 		Add(37, "ExtraLevels", () => Add<ExtraLevelUnlock>(Make("ExtraLevelUnlock", null, 0, 0, seen: false),
-			Slots(5, i => "Level" + (i + 1), i => "Level" + Words[i], 0, true)));
+			Slots(5, i => "Level" + (i + 1), i => "Level" + Words[i], 0, true).ToArray()));
 		for (int level = 1; level <= 5; level++) Add(37 + level, "ELevel" + level, Course);
 		Add(43, "Controls", Course);
 	}
@@ -57,14 +57,14 @@ public static class Scenes {
 	}
 
 	static GameObject MainCamera(GameObject parent, float x, float y) {
-		var eye = Make("Main Camera", parent, x, y, -10, seen: false, tag: "MainCamera");
+		var eye = Make("MainCamera", parent, x, y, -10, seen: false, tag: "MainCamera");
 		eye.AddComponent<Camera>();
 		return eye;
 	}
 
 	// Adds script T and sets each of T's public fields named after a part (ignoring case) to that part, or to its
 	// transform; AudioClip fields get a blank clip, and a script that keeps an AudioSource gets one beside it.
-	static T Add<T>(GameObject g, IEnumerable<GameObject> parts) where T : MonoBehaviour, new() {
+	static T Add<T>(GameObject g, params GameObject[] parts) where T : MonoBehaviour, new() {
 		var script = g.AddComponent<T>();
 		foreach (var part in parts) {
 			var field = typeof(T).GetFields().First(f => string.Equals(f.Name, part.name, System.StringComparison.OrdinalIgnoreCase));
@@ -76,8 +76,6 @@ public static class Scenes {
 		}
 		return script;
 	}
-
-	static T Add<T>(GameObject g, params GameObject[] parts) where T : MonoBehaviour, new() => Add<T>(g, (IEnumerable<GameObject>)parts);
 
 	static void MainMenu() {
 		var eye = MainCamera(null, -75, 0);
@@ -108,7 +106,7 @@ public static class Scenes {
 	}
 
 	static void LevelMenu<T>(int count) where T : MonoBehaviour, new() =>
-		Add<T>(Make(typeof(T).Name, null, 0, 0, seen: false), Slots(count, i => "Level" + Words[i], i => "Level" + Words[i], 1, false));
+		Add<T>(Make(typeof(T).Name, null, 0, 0, seen: false), Slots(count, i => "Level" + Words[i], i => "Level" + Words[i], 1, false).ToArray());
 
 	static GameObject Orb(string name, GameObject parent, float x, float y, bool on) {
 		var orb = Box(Make(name, parent, x, y, on: on), 1, 1, true);
@@ -121,9 +119,9 @@ public static class Scenes {
 	// turret to the EndLevel trigger. The camera and the controls ride along with the player.
 	static void Course() {
 		string level = Application.loadedLevelName;
-		Box(Make("Ground", null, 90, -0.5f, tag: "Ledge"), 240, 1, false).layer = 8;
+		Box(Make("Ledge", null, 90, -0.5f, tag: "Ledge"), 240, 1, false).layer = LayerMask.NameToLayer("Ground");
 		var player = Box(Make("Player", null, 0, 0.5f, tag: "Player"), 1, 1, false);
-		player.layer = 9;
+		player.layer = LayerMask.NameToLayer("Player");
 		player.AddComponent<Rigidbody2D>().gravityScale = 2;
 		var barrel = Make("barrel", player, 0.6f, 0, seen: false);
 		var flash = Make("MuzzleFlash", barrel, 0.3f, 0, on: false);
@@ -152,7 +150,7 @@ public static class Scenes {
 
 		Add<Player>(player, parts).whatsGround = 1 << LayerMask.NameToLayer("Ground");
 		player.AddComponent<PlayerEnergy>().EnergySlider = slider;
-		Add<Col>(player, controls.Concat(parts.Skip(1)).Append(gameOver).Append(nextLevel).Append(explosion).Append(frame)).flash = flash;
+		Add<Col>(player, controls.Concat(parts.Skip(1)).Append(gameOver).Append(nextLevel).Append(explosion).Append(frame).ToArray()).flash = flash;
 		if (level == "Controls") {
 			Add<Tutorial>(player, Enumerable.Range(0, 7).Select(i => Make("tip" + Words[i], eye, 0, 2, 5, on: false)).ToArray());
 			for (int i = 0; i < 7; i++) Box(Make("Tip" + Words[i], null, 4 + 4 * i, 2, seen: false, tag: "Tip" + Words[i]), 1, 10, true);
@@ -179,7 +177,7 @@ public static class Scenes {
 		hover.enabled = false;
 		enemy.AddComponent<VisibleRendering>();
 
-		var connector = Box(Make("Connector", null, 60, 5, tag: "wall"), 1, 10, true);
+		var connector = Box(Make("wall", null, 60, 5, tag: "wall"), 1, 10, true);
 		connector.AddComponent<ConnectorHealth>().enabled = false;
 		connector.AddComponent<VisibleConnector>();
 

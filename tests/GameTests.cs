@@ -192,9 +192,9 @@ public class GameTests : IDisposable {
 		Assert.True(Shown("Spark"));
 		Do("hold shoot 0.7");
 		Assert.True(Shown("Explosion") && Shown("energyOrb") && !Shown("jetPack"));
-		Assert.True(Shown("Connector"));
+		Assert.True(Shown("wall"));
 		Do("hold shoot 1.6");
-		Assert.False(Shown("Connector"));
+		Assert.False(Shown("wall"));
 		Assert.True(Lasers <= 6);
 	}
 

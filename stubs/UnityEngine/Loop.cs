@@ -64,6 +64,7 @@ namespace UnityEngine {
 			foreach (var b in Running()) if (b.started && Runs(b)) Send(b, "Update");
 			RunTimers();
 			Physics2D.Simulate(dt);
+			// Scripts turned on since Update start before they can hear OnBecameVisible.
 			StartScripts();
 			Visibility();
 			Input.EndFrame();

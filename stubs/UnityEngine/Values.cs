@@ -18,9 +18,8 @@ namespace UnityEngine {
 		public static Vector3 operator *(Vector3 v, float f) => new Vector3(v.x * f, v.y * f, v.z * f);
 	}
 
-	public struct Quaternion {
-		public float x, y, z, w;
-	}
+	// Only stored: nothing here turns.
+	public struct Quaternion { }
 
 	public struct Ray {
 		public Vector3 origin, direction;
