@@ -129,7 +129,9 @@ public class Player : MonoBehaviour
             hoverSymbol.GetComponent<Collider>().enabled = false;
             hoverSymbol.GetComponent<SpriteRenderer>().enabled = false;
 
+            // Landing ends the hover and its timer, so the timer cannot cut short a later hover.
             isHovering = false;
+            StopCoroutine("hoverTime");
         }
 
         // The hover control shows only in the air, when not already hovering, and when no hover
@@ -232,7 +234,7 @@ public class Player : MonoBehaviour
             if (hit.collider.tag == "EXO_Hover")
             {
                 hoverCount++;
-                // Started by name so that StopCoroutine("hoverTime") on hover-off can cancel it.
+                // Started by name so that StopCoroutine("hoverTime") on hover-off or landing can cancel it.
                 // Unity stops a coroutine by name only if it was started by name.
                 StartCoroutine("hoverTime");
                 playerEnergy.EnergyDecrease(hoverCost);              

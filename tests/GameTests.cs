@@ -155,6 +155,16 @@ public class GameTests : IDisposable {
 		Loop.Load(3);
 		Do("click jump", "wait 0.2", "click hoverOn", "wait 0.2", "click hoverOff", "wait 0.8");
 		Assert.True(Y < height);
+		// Landing on a step ends the hover; a new hover in the next flight lasts its full time.
+		Loop.Load(3);
+		Do("click jump", "wait 0.2", "click hoverOn");
+		var step = new GameObject("Step") { layer = LayerMask.NameToLayer("Ground") }.AddComponent<Collider2D>();
+		step.size = new Vector2(240, 1);
+		step.transform.position = new Vector3(X, Y - 1, 0);
+		Do("wait 0.1", "click jump", "wait 0.2", "click hoverOn");
+		height = Y;
+		Do("wait 2.6");
+		Assert.Equal(height, Y, 3);
 	}
 
 	[Fact]
