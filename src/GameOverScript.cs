@@ -156,7 +156,7 @@ public class GameOverScript : MonoBehaviour {
 			// Stage flags choose the stage menu. The ELevel and Controls names are checked after
 			// the flags, without regard to them.
 			if(hit.collider.tag == "Main"){
-				source.PlayOneShot (Button, 0.9f);
+				source.PlayOneShot (Button, UIVol);
 				if (StageCheck.stageOne == true){
 					Application.LoadLevel (2);
 				}

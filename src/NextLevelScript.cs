@@ -131,7 +131,7 @@ public class NextLevelScript : MonoBehaviour {
 			// Uses the same stage-menu indices as GameOverScript. There are no ELevel or Controls
 			// cases, because Col never shows NextLevel in those scenes.
 			if(hit.collider.tag == "Main"){
-				source.PlayOneShot (Button, 0.9f);
+				source.PlayOneShot (Button, UIVol);
 				if (StageCheck.stageOne == true){
 					Application.LoadLevel (2);
 				}
