@@ -67,8 +67,8 @@ public class StageThreeLevels : MonoBehaviour {
     }
 
     /// <summary>
-    /// Stage three levels one to five are build indices 20 to 24 in order; index 1 is the main
-    /// menu, shared with the other stages.
+    /// Stage three levels one to five are build indices 20 to 24 in order; index 1 is the stage
+    /// select menu, shared with the other stages.
     /// </summary>
     IEnumerator LoadLevelOne()
     {
