@@ -6,7 +6,7 @@ using UnityEngine;
 // The game's scenes, built in code the way the engine would load them. Missing art is a blank SpriteRenderer,
 // and sounds are empty AudioClips.
 public static class Scenes {
-	static readonly string[] Words = { "One", "Two", "Three", "Four", "Five", "Six", "Seven", "Eight", "Nine", "Ten" };
+	public static readonly string[] Words = { "One", "Two", "Three", "Four", "Five", "Six", "Seven", "Eight", "Nine", "Ten" };
 
 	public static void Register() {
 		LayerMask.layers["Ground"] = 8;

@@ -91,14 +91,13 @@ public class GameTests : IDisposable {
 
 	[Fact]
 	public void EachLevelButtonLoadsThatLevelAndBackLoadsTheStages() {
-		string[] words = { "One", "Two", "Three", "Four", "Five", "Six", "Seven", "Eight", "Nine", "Ten" };
 		var menus = new[] { (2, 1, 10), (13, 2, 5), (19, 3, 5), (25, 4, 5), (31, 5, 5) };
 		foreach (var (menu, stage, count) in menus)
 			for (int level = 2; level <= count; level++) PlayerPrefs.SetInt($"S{stage}Level{level}", level - 1);
 		foreach (var (menu, stage, count) in menus) {
 			for (int level = 1; level <= count; level++) {
 				Loop.Load(menu);
-				ClickAndLoad("Level" + words[level - 1]);
+				ClickAndLoad("Level" + Scenes.Words[level - 1]);
 				Assert.Equal($"S{stage}Level{level}", Scene);
 			}
 			Loop.Load(menu);
